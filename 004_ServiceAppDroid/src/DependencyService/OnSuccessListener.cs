@@ -1,0 +1,18 @@
+using System.Threading.Tasks;
+using Android.Gms.Tasks;
+using Java.Lang;
+
+namespace ServiceApp.Droid.DependencyService
+{
+    public class OnSuccessListener : Object, IOnSuccessListener
+    {
+        private readonly TaskCompletionSource<string> tcs = new TaskCompletionSource<string>();
+        public Task<string> Awaitable => tcs.Task;
+
+        public void OnSuccess(Object result)
+        {
+            var s = result.ToString();
+            tcs.SetResult(s);
+        }
+    }
+}
