@@ -64,7 +64,7 @@ namespace IO.Caltatec.Croppingview {
 		static IntPtr Validate (IntPtr handle)
 		{
 			if (!global::Android.Runtime.JNIEnv.IsInstanceOf (handle, java_class_ref))
-				throw new InvalidCastException ($"Unable to convert instance of type '{global::Android.Runtime.JNIEnv.GetClassNameFromInstance (handle)}' to type 'io.caltatec.croppingview.OnPinClickListener'.");
+				throw new InvalidCastException ($"Unable to convert instance of type '{(global::Android.Runtime.JNIEnv.GetClassNameFromInstance (handle))}' to type 'io.caltatec.croppingview.OnPinClickListener'.");
 			return handle;
 		}
 

@@ -1,0 +1,147 @@
+// Stand-in for android.graphics: rectangles, points, colours, paints, and a canvas that draws into
+// a bitmap whose pixels SkiaSharp holds.
+using System;
+using Android.Runtime;
+using SkiaSharp;
+
+namespace Android.Graphics
+{
+    public struct Color
+    {
+        readonly int argb;
+        public Color(int argb) { this.argb = argb; }
+        public Color(int r, int g, int b, int a) { argb = (a << 24) | (r << 16) | (g << 8) | b; }
+
+        public byte A => (byte) (argb >>> 24);
+        public byte R => (byte) (argb >> 16);
+        public byte G => (byte) (argb >> 8);
+        public byte B => (byte) argb;
+        public int ToArgb() => argb;
+
+        public static Color Transparent => new Color(0);
+        public static Color White => new Color(unchecked((int) 0xFFFFFFFF));
+        public static Color Black => new Color(unchecked((int) 0xFF000000));
+        public static implicit operator int(Color color) => color.argb;
+    }
+
+    [Register("android/graphics/RectF", DoNotGenerateAcw = true)]
+    public class RectF : Java.Lang.Object
+    {
+        public RectF() { }
+        public RectF(float left, float top, float right, float bottom) { Set(left, top, right, bottom); }
+
+        public float Left { get; set; }
+        public float Top { get; set; }
+        public float Right { get; set; }
+        public float Bottom { get; set; }
+
+        public float Width() => Right - Left;
+        public float Height() => Bottom - Top;
+        public float CenterX() => (Left + Right) / 2;
+        public float CenterY() => (Top + Bottom) / 2;
+
+        public void Set(float left, float top, float right, float bottom)
+        {
+            Left = left;
+            Top = top;
+            Right = right;
+            Bottom = bottom;
+        }
+
+        public void Offset(float dx, float dy) => Set(Left + dx, Top + dy, Right + dx, Bottom + dy);
+        public override string ToString() => $"RectF({Left}, {Top}, {Right}, {Bottom})";
+    }
+
+    [Register("android/graphics/PointF", DoNotGenerateAcw = true)]
+    public class PointF : Java.Lang.Object
+    {
+        public PointF() { }
+        public PointF(float x, float y) { Set(x, y); }
+
+        public float X { get; set; }
+        public float Y { get; set; }
+
+        public void Set(float x, float y)
+        {
+            X = x;
+            Y = y;
+        }
+    }
+
+    [Register("android/graphics/Paint", DoNotGenerateAcw = true)]
+    public class Paint : Java.Lang.Object
+    {
+        Style style = Style.Fill;
+
+        public Paint() { }
+
+        public Color Color { get; set; } = Color.Black;
+        public float StrokeWidth { get; set; }
+        public bool AntiAlias { get; set; }
+
+        public Style GetStyle() => style;
+        public void SetStyle(Style value) => style = value;
+
+        internal SKPaint ToSkia() => new SKPaint {
+            Color = new SKColor((uint) Color.ToArgb()),
+            StrokeWidth = StrokeWidth,
+            IsAntialias = AntiAlias,
+            Style = style == Style.Stroke ? SKPaintStyle.Stroke : style == Style.Fill ? SKPaintStyle.Fill : SKPaintStyle.StrokeAndFill,
+        };
+
+        [Register("android/graphics/Paint$Style", DoNotGenerateAcw = true)]
+        public sealed class Style : Java.Lang.Enum
+        {
+            readonly string name;
+            Style(string name) { this.name = name; }
+
+            public static readonly Style Fill = new Style("FILL");
+            public static readonly Style Stroke = new Style("STROKE");
+            public static readonly Style FillAndStroke = new Style("FILL_AND_STROKE");
+
+            public override string ToString() => name;
+        }
+    }
+
+    [Register("android/graphics/Bitmap", DoNotGenerateAcw = true)]
+    public sealed class Bitmap : Java.Lang.Object
+    {
+        internal Bitmap(SKBitmap native) { Native = native; }
+
+        internal SKBitmap Native { get; }
+        public int Width => Native.Width;
+        public int Height => Native.Height;
+
+        public static Bitmap CreateBitmap(int width, int height, Config config) =>
+            new Bitmap(new SKBitmap(new SKImageInfo(width, height, SKColorType.Bgra8888, SKAlphaType.Unpremul)));
+
+        public int GetPixel(int x, int y) => (int) (uint) Native.GetPixel(x, y);
+        public void SetPixel(int x, int y, int color) => Native.SetPixel(x, y, new SKColor((uint) color));
+
+        [Register("android/graphics/Bitmap$Config", DoNotGenerateAcw = true)]
+        public sealed class Config : Java.Lang.Enum
+        {
+            Config() { }
+            public static readonly Config Argb8888 = new Config();
+        }
+    }
+
+    [Register("android/graphics/Canvas", DoNotGenerateAcw = true)]
+    public class Canvas : Java.Lang.Object
+    {
+        readonly SKCanvas canvas;
+
+        public Canvas(Bitmap bitmap) { canvas = new SKCanvas(bitmap.Native); }
+
+        void Draw(Paint paint, Action<SKPaint> draw)
+        {
+            using var native = paint.ToSkia();
+            draw(native);
+            canvas.Flush();
+        }
+
+        public void DrawCircle(float cx, float cy, float radius, Paint paint) => Draw(paint, p => canvas.DrawCircle(cx, cy, radius, p));
+        public void DrawRect(RectF rect, Paint paint) => Draw(paint, p => canvas.DrawRect(rect.Left, rect.Top, rect.Width(), rect.Height(), p));
+        public void DrawLine(float startX, float startY, float stopX, float stopY, Paint paint) => Draw(paint, p => canvas.DrawLine(startX, startY, stopX, stopY, p));
+    }
+}

@@ -1,0 +1,26 @@
+// Stand-in for android.view.View: a view of a context that performs clicks.
+using System;
+using Android.Content;
+using Android.Runtime;
+
+namespace Android.Views
+{
+    [Register("android/view/View", DoNotGenerateAcw = true)]
+    public class View : Java.Lang.Object
+    {
+        public View(Context? context) { Context = context; }
+        protected View(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public Context? Context { get; }
+        public event EventHandler? Click;
+
+        /// <summary>What a tap does: the Java view behind a peer handles it, else its click listeners.</summary>
+        public virtual bool PerformClick()
+        {
+            if (JavaVM.Resolve(Handle) is View view && view != this)
+                return view.PerformClick();
+            Click?.Invoke(this, EventArgs.Empty);
+            return Click != null;
+        }
+    }
+}
