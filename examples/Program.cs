@@ -11,8 +11,11 @@ namespace Examples
                 case "crop":
                     CropExample.Run();
                     return 0;
+                case "compress" when args.Length == 3:
+                    CompressExample.Run(args[1], args[2]);
+                    return 0;
                 default:
-                    Console.Error.WriteLine("usage: dotnet run --project examples -- crop");
+                    Console.Error.WriteLine("usage: dotnet run --project examples -- crop | compress <video.mp4> <folder>");
                     return 2;
             }
         }

@@ -1,6 +1,7 @@
 // Stand-in for android.content's Context and Resources: the app's context, its resources and
 // display metrics.
 using System;
+using System.IO;
 using Android.Runtime;
 using Android.Util;
 
@@ -15,6 +16,29 @@ namespace Android.Content
         protected Context(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public virtual Res.Resources Resources => resources ??= new Res.Resources();
+        public virtual ContentResolver ContentResolver { get; } = new ContentResolver();
+        public virtual Java.IO.File FilesDir => Folder("files");
+        public virtual Java.IO.File CacheDir => Folder("cache");
+        public virtual Java.IO.File? GetExternalFilesDir(string? type) => Folder(Path.Combine("external", type ?? ""));
+
+        static Java.IO.File Folder(string name)
+        {
+            var folder = new Java.IO.File(Path.Combine(Android.StandIn.Device.DataDirectory, name));
+            folder.Mkdirs();
+            return folder;
+        }
+    }
+
+    /// <summary>Opens what a Uri names: a file, or the file that a content provider serves for it.</summary>
+    [Register("android/content/ContentResolver", DoNotGenerateAcw = true)]
+    public class ContentResolver : Java.Lang.Object
+    {
+        internal static string PathOf(Net.Uri uri)
+        {
+            if (uri.Scheme == null || uri.Scheme == "file")
+                return uri.Path!;
+            return Android.StandIn.Device.ContentFiles.TryGetValue(uri.ToString(), out var path) ? path : throw new Java.IO.FileNotFoundException("No content provider: " + uri);
+        }
     }
 }
 

@@ -144,4 +144,25 @@ namespace Android.Graphics
         public void DrawRect(RectF rect, Paint paint) => Draw(paint, p => canvas.DrawRect(rect.Left, rect.Top, rect.Width(), rect.Height(), p));
         public void DrawLine(float startX, float startY, float stopX, float stopY, Paint paint) => Draw(paint, p => canvas.DrawLine(startX, startY, stopX, stopY, p));
     }
+
+    /// <summary>A texture that a decoder renders frames into (a renderer of the device: frames only signal).</summary>
+    [Register("android/graphics/SurfaceTexture", DoNotGenerateAcw = true)]
+    public class SurfaceTexture : Java.Lang.Object
+    {
+        IOnFrameAvailableListener? listener;
+
+        public SurfaceTexture(int texName) { TexName = texName; }
+
+        public int TexName { get; }
+        public void SetOnFrameAvailableListener(IOnFrameAvailableListener? l) => listener = l;
+        public void UpdateTexImage() { }
+        public void Release() => listener = null;
+
+        [Register("android/graphics/SurfaceTexture$OnFrameAvailableListener", "", "Android.Graphics.SurfaceTexture/IOnFrameAvailableListenerInvoker")]
+        public interface IOnFrameAvailableListener : IJavaObject
+        {
+            [Register("onFrameAvailable", "(Landroid/graphics/SurfaceTexture;)V", "")]
+            void OnFrameAvailable(SurfaceTexture? surfaceTexture);
+        }
+    }
 }

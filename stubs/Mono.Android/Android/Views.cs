@@ -23,4 +23,11 @@ namespace Android.Views
             return Click != null;
         }
     }
+
+    [Register("android/view/Surface", DoNotGenerateAcw = true)]
+    public class Surface : Java.Lang.Object
+    {
+        public Surface(Android.Graphics.SurfaceTexture surfaceTexture) { }
+        public void Release() { }
+    }
 }

@@ -281,7 +281,7 @@ namespace Android.Runtime
             var values = new object?[args.Length];
             for (int i = 0; i < args.Length; i++) {
                 var type = method.Parameters[i].ParameterType;
-                values[i] = args[i] == null || type.IsPrimitive ? args[i] : method.Managed ? ToManaged(Handle(args[i]), type) : ToJava(args[i], type);
+                values[i] = args[i] == null || args[i] is string || type.IsPrimitive ? args[i] : method.Managed ? ToManaged(Handle(args[i]), type) : ToJava(args[i], type);
             }
             var result = Run(method.Method, target, values);
             return result == null || javaMethod.ReturnType.IsPrimitive ? result : ToJava(Resolve(Handle(result)), javaMethod.ReturnType);
