@@ -14,8 +14,11 @@ namespace Examples
                 case "compress" when args.Length == 3:
                     CompressExample.Run(args[1], args[2]);
                     return 0;
+                case "camera" when args.Length == 3:
+                    CameraExample.Run(args[1], args[2]);
+                    return 0;
                 default:
-                    Console.Error.WriteLine("usage: dotnet run --project examples -- crop | compress <video.mp4> <folder>");
+                    Console.Error.WriteLine("usage: dotnet run --project examples -- crop | compress <video.mp4> <folder> | camera <image.jpg> <folder>");
                     return 2;
             }
         }

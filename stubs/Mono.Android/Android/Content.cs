@@ -33,6 +33,8 @@ namespace Android.Content
     [Register("android/content/ContentResolver", DoNotGenerateAcw = true)]
     public class ContentResolver : Java.Lang.Object
     {
+        public Stream? OpenInputStream(Net.Uri uri) => File.OpenRead(PathOf(uri));
+
         internal static string PathOf(Net.Uri uri)
         {
             if (uri.Scheme == null || uri.Scheme == "file")

@@ -115,8 +115,32 @@ namespace Android.Graphics
         public static Bitmap CreateBitmap(int width, int height, Config config) =>
             new Bitmap(new SKBitmap(new SKImageInfo(width, height, SKColorType.Bgra8888, SKAlphaType.Unpremul)));
 
+        /// <summary>The part of the source that the matrix maps, in a bitmap the size of the mapped bounds.</summary>
+        public static Bitmap CreateBitmap(Bitmap source, int x, int y, int width, int height, Matrix? m, bool filter)
+        {
+            var matrix = m?.Native ?? SKMatrix.Identity;
+            var bounds = matrix.MapRect(SKRect.Create(width, height));
+            var result = CreateBitmap((int) Math.Round(bounds.Width), (int) Math.Round(bounds.Height), Config.Argb8888);
+            using var canvas = new SKCanvas(result.Native);
+            canvas.SetMatrix(SKMatrix.CreateTranslation(-bounds.Left, -bounds.Top).PreConcat(matrix));
+            using var image = SKImage.FromBitmap(source.Native);
+            canvas.DrawImage(image, SKRect.Create(x, y, width, height), SKRect.Create(width, height), new SKSamplingOptions(filter ? SKFilterMode.Linear : SKFilterMode.Nearest));
+            return result;
+        }
+
+        public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter) =>
+            new Bitmap(src.Native.Resize(new SKImageInfo(dstWidth, dstHeight, SKColorType.Bgra8888, SKAlphaType.Unpremul), new SKSamplingOptions(filter ? SKFilterMode.Linear : SKFilterMode.Nearest)));
+
         public int GetPixel(int x, int y) => (int) (uint) Native.GetPixel(x, y);
         public void SetPixel(int x, int y, int color) => Native.SetPixel(x, y, new SKColor((uint) color));
+
+        public bool Compress(CompressFormat format, int quality, System.IO.Stream stream)
+        {
+            using var image = SKImage.FromBitmap(Native);
+            using var data = image.Encode(format.Format, quality);
+            data.SaveTo(stream);
+            return true;
+        }
 
         [Register("android/graphics/Bitmap$Config", DoNotGenerateAcw = true)]
         public sealed class Config : Java.Lang.Enum
@@ -124,6 +148,52 @@ namespace Android.Graphics
             Config() { }
             public static readonly Config Argb8888 = new Config();
         }
+
+        [Register("android/graphics/Bitmap$CompressFormat", DoNotGenerateAcw = true)]
+        public sealed class CompressFormat : Java.Lang.Enum
+        {
+            CompressFormat(SKEncodedImageFormat format) { Format = format; }
+            internal SKEncodedImageFormat Format { get; }
+            public static readonly CompressFormat Jpeg = new CompressFormat(SKEncodedImageFormat.Jpeg);
+            public static readonly CompressFormat Png = new CompressFormat(SKEncodedImageFormat.Png);
+        }
+    }
+
+    [Register("android/graphics/BitmapFactory", DoNotGenerateAcw = true)]
+    public static class BitmapFactory
+    {
+        static Bitmap? Decode(SKBitmap? native) => native == null ? null : new Bitmap(native);
+        public static Bitmap? DecodeByteArray(byte[] data, int offset, int length) => Decode(SKBitmap.Decode(new ReadOnlySpan<byte>(data, offset, length)));
+        public static Bitmap? DecodeFile(string pathName) => System.IO.File.Exists(pathName) ? Decode(SKBitmap.Decode(pathName)) : null;
+        public static Bitmap? DecodeStream(System.IO.Stream stream) => Decode(SKBitmap.Decode(stream));
+    }
+
+    /// <summary>A 3x3 transform of points, in Android's layout of its nine values.</summary>
+    [Register("android/graphics/Matrix", DoNotGenerateAcw = true)]
+    public class Matrix : Java.Lang.Object
+    {
+        internal SKMatrix Native { get; private set; } = SKMatrix.Identity;
+
+        bool Post(SKMatrix m)
+        {
+            Native = Native.PostConcat(m);
+            return true;
+        }
+
+        public bool PostTranslate(float dx, float dy) => Post(SKMatrix.CreateTranslation(dx, dy));
+        public bool PostScale(float sx, float sy) => Post(SKMatrix.CreateScale(sx, sy));
+        public bool PostRotate(float degrees) => Post(SKMatrix.CreateRotationDegrees(degrees));
+
+        public void MapPoints(float[] pts)
+        {
+            for (int i = 0; i + 1 < pts.Length; i += 2) {
+                var p = Native.MapPoint(pts[i], pts[i + 1]);
+                pts[i] = p.X;
+                pts[i + 1] = p.Y;
+            }
+        }
+
+        public void GetValues(float[] values) => Native.Values.CopyTo(values, 0);
     }
 
     [Register("android/graphics/Canvas", DoNotGenerateAcw = true)]

@@ -19,6 +19,44 @@ namespace Android.Media
         VideoRotation = 24,
     }
 
+    /// <summary>Reads a JPEG's EXIF orientation (tag 0x0112 of IFD0 in its APP1 segment).</summary>
+    [Register("android/media/ExifInterface", DoNotGenerateAcw = true)]
+    public sealed class ExifInterface : Java.Lang.Object
+    {
+        public const string TagOrientation = "Orientation";
+        readonly int orientation = -1;
+
+        public ExifInterface(string filename) : this(File.ReadAllBytes(filename)) { }
+        public ExifInterface(Stream inputStream) : this(ReadAll(inputStream)) { }
+
+        ExifInterface(byte[] data)
+        {
+            for (int at = 2; at + 4 <= data.Length && data[at] == 0xFF && data[at + 1] != 0xDA;) {
+                int length = (data[at + 2] << 8) | data[at + 3];
+                if (data[at + 1] == 0xE1 && at + 10 <= data.Length && System.Text.Encoding.ASCII.GetString(data, at + 4, 4) == "Exif") {
+                    int tiff = at + 10;
+                    bool little = data[tiff] == (byte) 'I';
+                    int U16(int p) => little ? data[p] | (data[p + 1] << 8) : (data[p] << 8) | data[p + 1];
+                    int U32(int p) => little ? U16(p) | (U16(p + 2) << 16) : (U16(p) << 16) | U16(p + 2);
+                    int ifd = tiff + U32(tiff + 4);
+                    for (int i = 0, count = U16(ifd); i < count; i++)
+                        if (U16(ifd + 2 + 12 * i) == 0x0112)
+                            orientation = U16(ifd + 2 + 12 * i + 8);
+                }
+                at += 2 + length;
+            }
+        }
+
+        static byte[] ReadAll(Stream stream)
+        {
+            using var copy = new MemoryStream();
+            stream.CopyTo(copy);
+            return copy.ToArray();
+        }
+
+        public int GetAttributeInt(string tag, int defaultValue) => tag == TagOrientation && orientation >= 0 ? orientation : defaultValue;
+    }
+
     [Register("android/media/MediaFormat", DoNotGenerateAcw = true)]
     public sealed class MediaFormat : Java.Lang.Object
     {

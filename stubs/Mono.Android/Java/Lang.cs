@@ -205,3 +205,35 @@ namespace Java.Lang
         public NoSuchMethodError(string? message) : base(message) { }
     }
 }
+
+namespace Java.Lang.Annotation
+{
+    [Register("java/lang/annotation/Annotation", "", "Java.Lang.Annotation.IAnnotationInvoker")]
+    public interface IAnnotation : IJavaObject
+    {
+        [Register("annotationType", "()Ljava/lang/Class;", "GetAnnotationTypeHandler:Java.Lang.Annotation.IAnnotationInvoker, Mono.Android")]
+        Class AnnotationType();
+
+        [Register("equals", "(Ljava/lang/Object;)Z", "GetEquals_Ljava_lang_Object_Handler:Java.Lang.Annotation.IAnnotationInvoker, Mono.Android")]
+        bool Equals(Object? obj);
+
+        [Register("hashCode", "()I", "GetGetHashCodeHandler:Java.Lang.Annotation.IAnnotationInvoker, Mono.Android")]
+        int GetHashCode();
+
+        [Register("toString", "()Ljava/lang/String;", "GetToStringHandler:Java.Lang.Annotation.IAnnotationInvoker, Mono.Android")]
+        string ToString();
+    }
+
+    /// <summary>A Java annotation seen through IAnnotation: each member runs the Java object's own.</summary>
+    [Register("java/lang/annotation/Annotation", DoNotGenerateAcw = true)]
+    internal sealed class IAnnotationInvoker : Object, IAnnotation
+    {
+        public IAnnotationInvoker(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
+
+        object Java => JavaVM.Resolve(Handle)!;
+        public Class AnnotationType() => Class.FromType(Java.GetType());
+        public bool Equals(Object? obj) => Java.Equals(obj == null ? null : JavaVM.Resolve(obj.Handle));
+        public new int GetHashCode() => Java.GetHashCode();
+        public new string ToString() => Java.ToString()!;
+    }
+}

@@ -13,6 +13,9 @@ namespace Android.StandIn
         /// <summary>The file behind each content:// Uri that a provider serves.</summary>
         public static Dictionary<string, string> ContentFiles { get; } = new Dictionary<string, string>();
 
+        /// <summary>The toasts shown, in order.</summary>
+        public static List<Android.Widget.Toast> Toasts { get; } = new List<Android.Widget.Toast>();
+
         /// <summary>The names of the device's media codecs.</summary>
         public static List<string> Codecs { get; } = new List<string> { "c2.android.avc.decoder", "c2.android.avc.encoder" };
     }
