@@ -17,8 +17,11 @@ namespace Examples
                 case "camera" when args.Length == 3:
                     CameraExample.Run(args[1], args[2]);
                     return 0;
+                case "app" when args.Length <= 2:
+                    AppExample.Run(args.Length == 2 ? args[1] : null);
+                    return 0;
                 default:
-                    Console.Error.WriteLine("usage: dotnet run --project examples -- crop | compress <video.mp4> <folder> | camera <image.jpg> <folder>");
+                    Console.Error.WriteLine("usage: dotnet run --project examples -- crop | compress <video.mp4> <folder> | camera <image.jpg> <folder> | app [serviceCallId]");
                     return 2;
             }
         }

@@ -19,7 +19,8 @@ namespace ServiceApp.Droid.Activities
         ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize,
         LaunchMode = LaunchMode.SingleTask,
         Label = "Service App",
-        Theme = "@style/MainTheme")]
+        Theme = "@style/MainTheme",
+        MainLauncher = true)]
     public class MainActivity : MvvmCross.Forms.Platforms.Android.Views.MvxFormsAppCompatActivity
     {
         private object startupHint;

@@ -9,6 +9,8 @@ using ListView = Xamarin.Forms.ListView;
 using ListViewRenderer = Xamarin.Forms.Platform.Android.ListViewRenderer;
 using System.ComponentModel;
 
+[assembly: ExportRenderer(typeof(ListView), typeof(ServiceApp.Droid.CustomRenderer.CustomNoneSelectableListViewRenderer))]
+
 namespace ServiceApp.Droid.CustomRenderer
 {
     /// <summary>

@@ -5,6 +5,8 @@ using Xamarin.Forms.Platform.Android;
 using WebView = Xamarin.Forms.WebView;
 using WebViewRenderer = Xamarin.Forms.Platform.Android.WebViewRenderer;
 
+[assembly: ExportRenderer(typeof(WebView), typeof(ServiceApp.Droid.CustomRenderer.CustomWebViewRenderer))]
+
 namespace ServiceApp.Droid.CustomRenderer
 {
     /// <summary>

@@ -142,6 +142,9 @@ namespace Android.Graphics
             return true;
         }
 
+        public System.Threading.Tasks.Task<bool> CompressAsync(CompressFormat format, int quality, System.IO.Stream stream) =>
+            System.Threading.Tasks.Task.Run(() => Compress(format, quality, stream));
+
         [Register("android/graphics/Bitmap$Config", DoNotGenerateAcw = true)]
         public sealed class Config : Java.Lang.Enum
         {

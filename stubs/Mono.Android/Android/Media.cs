@@ -57,6 +57,38 @@ namespace Android.Media
         public int GetAttributeInt(string tag, int defaultValue) => tag == TagOrientation && orientation >= 0 ? orientation : defaultValue;
     }
 
+    public enum ThumbnailKind { MiniKind = 1, MicroKind = 3 }
+
+    /// <summary>
+    /// Thumbnails of videos. Decoding a frame is the device's: the stand-in's frame is a plain grey
+    /// image in the video's size, scaled down to the thumbnail size.
+    /// </summary>
+    [Register("android/media/ThumbnailUtils", DoNotGenerateAcw = true)]
+    public static class ThumbnailUtils
+    {
+        public static Android.Graphics.Bitmap? CreateVideoThumbnail(string filePath, ThumbnailKind kind) =>
+            Thumbnail(filePath, kind == ThumbnailKind.MicroKind ? 96 : 512);
+
+        public static Android.Graphics.Bitmap CreateVideoThumbnail(Java.IO.File file, Android.Util.Size size, Android.OS.CancellationSignal? signal) =>
+            Thumbnail(file.Path, Math.Max(size.Width, size.Height)) ?? throw new Java.IO.IOException("Failed to create thumbnail for " + file.Path);
+
+        static Android.Graphics.Bitmap? Thumbnail(string path, int maxSide)
+        {
+            Mp4File.Track? video;
+            try {
+                video = Mp4File.Read(path).Tracks.FirstOrDefault(t => t.Handler == "vide");
+            } catch (Java.Lang.Throwable) {
+                return null;
+            }
+            if (video == null || video.Width <= 0 || video.Height <= 0)
+                return null;
+            float scale = Math.Min(1f, (float) maxSide / Math.Max(video.Width, video.Height));
+            var frame = Android.Graphics.Bitmap.CreateBitmap(Math.Max(1, (int) (video.Width * scale)), Math.Max(1, (int) (video.Height * scale)), Android.Graphics.Bitmap.Config.Argb8888);
+            frame.Native.Erase(SkiaSharp.SKColors.Gray);
+            return frame;
+        }
+    }
+
     [Register("android/media/MediaFormat", DoNotGenerateAcw = true)]
     public sealed class MediaFormat : Java.Lang.Object
     {

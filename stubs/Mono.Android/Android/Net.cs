@@ -5,7 +5,7 @@ using Android.Runtime;
 namespace Android.Net
 {
     [Register("android/net/Uri", DoNotGenerateAcw = true)]
-    public sealed class Uri : Java.Lang.Object
+    public sealed class Uri : Java.Lang.Object, Android.OS.IParcelable
     {
         readonly string text;
 

@@ -13,6 +13,8 @@ namespace Android.Views
 
         public Context? Context { get; }
         public event EventHandler? Click;
+        public Android.Graphics.Color BackgroundColor { get; private set; }
+        public void SetBackgroundColor(Android.Graphics.Color color) => BackgroundColor = color;
 
         /// <summary>What a tap does: the Java view behind a peer handles it, else its click listeners.</summary>
         public virtual bool PerformClick()
