@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Android.App;
 using Android.StandIn;
 using MvvmCross;
@@ -28,6 +29,25 @@ namespace Tests
         public static T Resolve<T>() where T : class => Mvx.IoCProvider.Resolve<T>();
 
         public static List<MvxMessage> Published => ((MvxMessengerHub) Resolve<IMvxMessenger>()).Published;
+
+        /// <summary>The next messages of a type that the trigger leads to, once as many as asked for have come.</summary>
+        public static async Task<List<T>> Await<T>(int count, Action trigger) where T : MvxMessage
+        {
+            var received = new List<T>();
+            var done = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
+            using var token = Resolve<IMvxMessenger>().Subscribe<T>(message => {
+                lock (received) {
+                    received.Add(message);
+                    if (received.Count == count)
+                        done.TrySetResult();
+                }
+            });
+            trigger();
+            await done.Task.WaitAsync(TimeSpan.FromSeconds(10));
+            return received;
+        }
+
+        public static async Task<T> Next<T>(Action trigger) where T : MvxMessage => (await Await<T>(1, trigger))[0];
 
         public static List<T> PublishedOf<T>() where T : MvxMessage
         {

@@ -159,7 +159,7 @@ namespace ServiceApp.Droid.DependencyService
                 return false;
             }
 
-            await using (var fileStream = new FileStream(targetFilePath, FileMode.OpenOrCreate))
+            await using (var fileStream = new FileStream(targetFilePath, FileMode.Create))
             using (var image = await handler.LoadImageAsync(imageSrc, Application.Context))
             {
                 await image.CompressAsync(Bitmap.CompressFormat.Jpeg, 85, fileStream);
