@@ -47,7 +47,7 @@ namespace Tests
         [Fact]
         public async Task ARecordedVideoIsCompressedToItsNameAndItsSourceDeleted()
         {
-            var recorded = TestVideo.Write(System.IO.Path.Combine(folder, "recorded.mp4"));
+            var recorded = TestVideo.Write(System.IO.Path.Combine(folder, "recorded.mp4"), durationMs: 10);
             var content = File.ReadAllBytes(recorded);
             Device.SystemActivities[MediaStore.ActionVideoCapture] = intent => (Result.Ok, new Intent { Data = FileUri(recorded) });
             var name = System.IO.Path.Combine(folder, "42_video");
@@ -59,6 +59,8 @@ namespace Tests
             Assert.False(File.Exists(recorded));
             Assert.IsType<StreamImageSource>(message.Source);
             Assert.Empty(Device.Activities.OfType<ServiceApp.Droid.Activities.VideoActivity>());
+            var encoder = Device.EncoderFormats.Single();
+            Assert.Equal((1280, 720, 3_000_000), (encoder.GetInteger(Android.Media.MediaFormat.KeyWidth), encoder.GetInteger(Android.Media.MediaFormat.KeyHeight), encoder.GetInteger(Android.Media.MediaFormat.KeyBitRate)));
         }
 
         [Fact]

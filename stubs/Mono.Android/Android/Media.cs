@@ -124,12 +124,22 @@ namespace Android.Media
         public void SetLong(string name, long value) => values[name] = value;
     }
 
+    /// <summary>The device's codecs: an encoder records the format it is configured with in the device seam.</summary>
     [Register("android/media/MediaCodec", DoNotGenerateAcw = true)]
     public sealed class MediaCodec : Java.Lang.Object
     {
         public const int BufferFlagKeyFrame = 1;
+        public const int ConfigureFlagEncode = 1;
 
         MediaCodec() { }
+
+        public static MediaCodec CreateEncoderByType(string type) => new MediaCodec();
+
+        public void Configure(MediaFormat? format, Android.Views.Surface? surface, Java.Lang.Object? crypto, int flags)
+        {
+            if (format != null && (flags & ConfigureFlagEncode) != 0)
+                Android.StandIn.Device.EncoderFormats.Add(format);
+        }
 
         [Register("android/media/MediaCodec$BufferInfo", DoNotGenerateAcw = true)]
         public sealed class BufferInfo : Java.Lang.Object

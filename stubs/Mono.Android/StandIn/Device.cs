@@ -54,6 +54,9 @@ namespace Android.StandIn
         /// <summary>The names of the device's media codecs.</summary>
         public static List<string> Codecs { get; } = new List<string> { "c2.android.avc.decoder", "c2.android.avc.encoder" };
 
+        /// <summary>The formats that the device's encoders were configured with, in order.</summary>
+        public static List<Android.Media.MediaFormat> EncoderFormats { get; } = new List<Android.Media.MediaFormat>();
+
         /// <summary>The app's activities that are running (created and not finished), oldest first.</summary>
         public static List<Activity> Activities { get; } = new List<Activity>();
 
@@ -143,6 +146,7 @@ namespace Android.StandIn
             ContentFiles.Clear();
             ContentRows.Clear();
             Toasts.Clear();
+            EncoderFormats.Clear();
             Notifications = new NotificationManager();
             HasCamera = PlayServicesAvailable = true;
             SdkInt = Android.OS.BuildVersionCodes.Tiramisu;

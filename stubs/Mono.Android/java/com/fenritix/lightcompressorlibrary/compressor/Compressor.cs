@@ -54,6 +54,7 @@ namespace com.fenritix.lightcompressorlibrary.compressor
             var movie = utils.setUpMP4Movie(rotation, new Java.IO.File(destination));
             retriever.Release();
             extractor.Release();
+            MediaCodec.CreateEncoderByType(MimeType).Configure(outputFormat, null, null, MediaCodec.ConfigureFlagEncode);
 
             if (!Encode(index, ContentResolver.PathOf(srcUri), movie.getCacheFile()!.Path, listener)) {
                 File.Delete(destination);
