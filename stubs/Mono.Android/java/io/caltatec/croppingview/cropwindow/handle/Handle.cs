@@ -54,10 +54,8 @@ namespace io.caltatec.croppingview.cropwindow.handle
                 MoveCenter(x, y, rectF, viewRectF, snapRadius);
                 return;
             }
-            if (MovesLeft) rectF.Left = Math.Min(SnapLow(x, viewRectF.Left, snapRadius), rectF.Right);
-            if (MovesTop) rectF.Top = Math.Min(SnapLow(y, viewRectF.Top, snapRadius), rectF.Bottom);
-            if (MovesRight) rectF.Right = Math.Max(SnapHigh(x, viewRectF.Right, snapRadius), rectF.Left);
-            if (MovesBottom) rectF.Bottom = Math.Max(SnapHigh(y, viewRectF.Bottom, snapRadius), rectF.Top);
+            MoveX(x, rectF, viewRectF, snapRadius);
+            MoveY(y, rectF, viewRectF, snapRadius);
         }
 
         public void updateCropWindow(float x, float y, float targetAspectRatio, RectF rectF, RectF viewRectF, float snapRadius)
@@ -68,36 +66,55 @@ namespace io.caltatec.croppingview.cropwindow.handle
                 MoveCenter(x, y, r, v, snapRadius);
             } else if ((MovesLeft || MovesRight) && (MovesTop || MovesBottom)) {
                 // A corner: the x edge follows the touch, the y edge follows the ratio, within the image.
-                if (MovesLeft) r.Left = Math.Min(SnapLow(x, v.Left, snapRadius), r.Right); else r.Right = Math.Max(SnapHigh(x, v.Right, snapRadius), r.Left);
+                MoveX(x, r, v, snapRadius);
                 if (MovesTop) {
                     r.Top = AspectRatioUtil.calculateTop(r.Left, r.Right, r.Bottom, ratio);
                     if (r.Top < v.Top) {
                         r.Top = v.Top;
-                        if (MovesLeft) r.Left = AspectRatioUtil.calculateLeft(r.Top, r.Right, r.Bottom, ratio); else r.Right = AspectRatioUtil.calculateRight(r.Left, r.Top, r.Bottom, ratio);
+                        FitX(r, ratio);
                     }
                 } else {
                     r.Bottom = AspectRatioUtil.calculateBottom(r.Left, r.Top, r.Right, ratio);
                     if (r.Bottom > v.Bottom) {
                         r.Bottom = v.Bottom;
-                        if (MovesLeft) r.Left = AspectRatioUtil.calculateLeft(r.Top, r.Right, r.Bottom, ratio); else r.Right = AspectRatioUtil.calculateRight(r.Left, r.Top, r.Bottom, ratio);
+                        FitX(r, ratio);
                     }
                 }
             } else if (MovesLeft || MovesRight) {
                 // A side edge: the other dimension grows or shrinks about its centre, within the image.
-                if (MovesLeft) r.Left = Math.Min(SnapLow(x, v.Left, snapRadius), r.Right); else r.Right = Math.Max(SnapHigh(x, v.Right, snapRadius), r.Left);
+                MoveX(x, r, v, snapRadius);
                 float cy = r.CenterY(), half = Math.Min(AspectRatioUtil.calculateHeight(r.Width(), ratio) / 2, Math.Min(cy - v.Top, v.Bottom - cy));
                 r.Top = cy - half;
                 r.Bottom = cy + half;
-                float width = AspectRatioUtil.calculateWidth(r.Height(), ratio);
-                if (MovesLeft) r.Left = r.Right - width; else r.Right = r.Left + width;
+                FitX(r, ratio);
             } else {
-                if (MovesTop) r.Top = Math.Min(SnapLow(y, v.Top, snapRadius), r.Bottom); else r.Bottom = Math.Max(SnapHigh(y, v.Bottom, snapRadius), r.Top);
+                MoveY(y, r, v, snapRadius);
                 float cx = r.CenterX(), half = Math.Min(AspectRatioUtil.calculateWidth(r.Height(), ratio) / 2, Math.Min(cx - v.Left, v.Right - cx));
                 r.Left = cx - half;
                 r.Right = cx + half;
                 float height = AspectRatioUtil.calculateHeight(r.Width(), ratio);
                 if (MovesTop) r.Top = r.Bottom - height; else r.Bottom = r.Top + height;
             }
+        }
+
+        /// <summary>Moves the handle's left or right edge to x, inside the image and snapped to its edge, not past the other edge.</summary>
+        void MoveX(float x, RectF r, RectF v, float snapRadius)
+        {
+            if (MovesLeft) r.Left = Math.Min(SnapLow(x, v.Left, snapRadius), r.Right);
+            if (MovesRight) r.Right = Math.Max(SnapHigh(x, v.Right, snapRadius), r.Left);
+        }
+
+        void MoveY(float y, RectF r, RectF v, float snapRadius)
+        {
+            if (MovesTop) r.Top = Math.Min(SnapLow(y, v.Top, snapRadius), r.Bottom);
+            if (MovesBottom) r.Bottom = Math.Max(SnapHigh(y, v.Bottom, snapRadius), r.Top);
+        }
+
+        /// <summary>Sets the handle's left or right edge where the ratio puts it for the window's height.</summary>
+        void FitX(RectF r, float ratio)
+        {
+            if (MovesLeft) r.Left = AspectRatioUtil.calculateLeft(r.Top, r.Right, r.Bottom, ratio);
+            else r.Right = AspectRatioUtil.calculateRight(r.Left, r.Top, r.Bottom, ratio);
         }
 
         /// <summary>A low edge (left or top) at the touch, or at the image's edge when past it or within the snap radius.</summary>
