@@ -114,19 +114,19 @@ namespace io.caltatec.camera
                 return Bitmap.CreateBitmap(bitmap, 0, 0, bitmap.Width, bitmap.Height, matrix, true);
             }
 
-            public byte[] rotateBitmap(byte[] image) =>
-                compressAndTransformToBytes(rotateBitmap(Decode(image), new ExifInterface(new MemoryStream(image)).GetAttributeInt(ExifInterface.TagOrientation, 1)));
+            public byte[] rotateBitmap(byte[] image) => compressAndTransformToBytes(Upright(image));
 
             public Bitmap rotateImageFromUri(Context context, Android.Net.Uri imageUri)
             {
-                byte[] data;
-                using (var stream = context.ContentResolver.OpenInputStream(imageUri)!)
-                using (var copy = new MemoryStream()) {
-                    stream.CopyTo(copy);
-                    data = copy.ToArray();
-                }
-                return rotateBitmap(Decode(data), new ExifInterface(new MemoryStream(data)).GetAttributeInt(ExifInterface.TagOrientation, 1));
+                using var stream = context.ContentResolver.OpenInputStream(imageUri)!;
+                using var copy = new MemoryStream();
+                stream.CopyTo(copy);
+                return Upright(copy.ToArray());
             }
+
+            /// <summary>The decoded image, turned upright from the EXIF orientation of its bytes.</summary>
+            Bitmap Upright(byte[] data) =>
+                rotateBitmap(Decode(data), new ExifInterface(new MemoryStream(data)).GetAttributeInt(ExifInterface.TagOrientation, 1));
 
             static Bitmap Decode(byte[] data) => BitmapFactory.DecodeByteArray(data, 0, data.Length) ?? throw new Java.Lang.IllegalArgumentException("Not an image");
 
