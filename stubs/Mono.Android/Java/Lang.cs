@@ -18,8 +18,7 @@ namespace Java.Lang
         /// <summary>A framework stand-in or a managed subclass: the object is its own Java object.</summary>
         public Object()
         {
-            handle = JavaVM.Handle(this);
-            JavaVM.Bind(handle, this);
+            handle = JavaVM.Register(this);
         }
 
         /// <summary>A peer of the Java object behind the handle.</summary>
@@ -153,8 +152,7 @@ namespace Java.Lang
 
         public Throwable(string? message) : base(message)
         {
-            Handle = JavaVM.Handle(this);
-            JavaVM.Bind(Handle, this);
+            Handle = JavaVM.Register(this);
         }
 
         public IntPtr Handle { get; }

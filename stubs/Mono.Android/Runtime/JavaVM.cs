@@ -96,6 +96,14 @@ namespace Android.Runtime
             }
         }
 
+        /// <summary>Makes an object its own Java object (a framework stand-in or a managed subclass); its handle.</summary>
+        public static IntPtr Register(IJavaPeerable self)
+        {
+            var handle = Handle(self);
+            Bind(handle, self);
+            return handle;
+        }
+
         public static IJavaPeerable? PeerOf(object value) => Peers.TryGetValue(value, out var peer) ? peer : null;
 
         public static Type FindClass(string name)

@@ -272,14 +272,8 @@ namespace Java.Interop
 
     public static class TypeManager
     {
-        static readonly Dictionary<string, Converter<string, Type?>> Packages = new Dictionary<string, Converter<string, Type?>>();
-
-        public static void RegisterPackages(string[] packages, Converter<string, Type?>[] lookups)
-        {
-            lock (Packages)
-                for (int i = 0; i < packages.Length; i++)
-                    Packages[packages[i]] = lookups[i];
-        }
+        /// <summary>The stand-in makes each peer of the type that the binding asks for, so it keeps no package lookups.</summary>
+        public static void RegisterPackages(string[] packages, Converter<string, Type?>[] lookups) { }
 
         public static string? LookupTypeMapping(string[] mappings, string javaType) =>
             mappings.Select(m => m.Split(':')).FirstOrDefault(m => m[0] == javaType)?[1];
