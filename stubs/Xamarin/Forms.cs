@@ -112,7 +112,9 @@ namespace Xamarin.Forms.Platform.Android
         public TNativeView? Control { get; private set; }
 
         protected void SetNativeControl(TNativeView control) => Control = control;
+        protected abstract TNativeView CreateNativeControl();
 
+        /// <summary>Takes the element (its native view is made with the first one), then reports the change.</summary>
         public void SetElement(VisualElement element)
         {
             var old = Element;
@@ -120,6 +122,8 @@ namespace Xamarin.Forms.Platform.Android
                 old.PropertyChanged -= ElementPropertyChanged;
             Element = (TView) element;
             Element.PropertyChanged += ElementPropertyChanged;
+            if (Control == null)
+                SetNativeControl(CreateNativeControl());
             OnElementChanged(new ElementChangedEventArgs<TView>(old, Element));
         }
 
@@ -133,24 +137,14 @@ namespace Xamarin.Forms.Platform.Android
     {
         public ListViewRenderer(Context context) : base(context) { }
 
-        protected override void OnElementChanged(ElementChangedEventArgs<ListView> e)
-        {
-            if (e.NewElement != null && Control == null)
-                SetNativeControl(new global::Android.Widget.ListView(Context!));
-            base.OnElementChanged(e);
-        }
+        protected override global::Android.Widget.ListView CreateNativeControl() => new global::Android.Widget.ListView(Context!);
     }
 
     public class WebViewRenderer : ViewRenderer<WebView, global::Android.Webkit.WebView>
     {
         public WebViewRenderer(Context context) : base(context) { }
 
-        protected override void OnElementChanged(ElementChangedEventArgs<WebView> e)
-        {
-            if (e.NewElement != null && Control == null)
-                SetNativeControl(new global::Android.Webkit.WebView(Context!));
-            base.OnElementChanged(e);
-        }
+        protected override global::Android.Webkit.WebView CreateNativeControl() => new global::Android.Webkit.WebView(Context!);
     }
 
     public interface IImageSourceHandler : IRegisterable
