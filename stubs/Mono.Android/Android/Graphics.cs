@@ -195,8 +195,6 @@ namespace Android.Graphics
                 pts[i + 1] = p.Y;
             }
         }
-
-        public void GetValues(float[] values) => Native.Values.CopyTo(values, 0);
     }
 
     [Register("android/graphics/Canvas", DoNotGenerateAcw = true)]
@@ -214,8 +212,6 @@ namespace Android.Graphics
         }
 
         public void DrawCircle(float cx, float cy, float radius, Paint paint) => Draw(paint, p => canvas.DrawCircle(cx, cy, radius, p));
-        public void DrawRect(RectF rect, Paint paint) => Draw(paint, p => canvas.DrawRect(rect.Left, rect.Top, rect.Width(), rect.Height(), p));
-        public void DrawLine(float startX, float startY, float stopX, float stopY, Paint paint) => Draw(paint, p => canvas.DrawLine(startX, startY, stopX, stopY, p));
     }
 
     /// <summary>A texture that a decoder renders frames into (a renderer of the device: frames only signal).</summary>
@@ -224,9 +220,7 @@ namespace Android.Graphics
     {
         IOnFrameAvailableListener? listener;
 
-        public SurfaceTexture(int texName) { TexName = texName; }
-
-        public int TexName { get; }
+        public SurfaceTexture(int texName) { }
         public void SetOnFrameAvailableListener(IOnFrameAvailableListener? l) => listener = l;
         public void UpdateTexImage() { }
         public void Release() => listener = null;

@@ -26,7 +26,6 @@ namespace Android.Media
         public const string TagOrientation = "Orientation";
         readonly int orientation = -1;
 
-        public ExifInterface(string filename) : this(File.ReadAllBytes(filename)) { }
         public ExifInterface(Stream inputStream) : this(ReadAll(inputStream)) { }
 
         ExifInterface(byte[] data)
@@ -118,7 +117,6 @@ namespace Android.Media
         public bool ContainsKey(string name) => values.ContainsKey(name);
         public string? GetString(string name) => values.TryGetValue(name, out var v) ? (string) v : null;
         public int GetInteger(string name) => values.TryGetValue(name, out var v) ? (int) v : throw new Java.Lang.NullPointerException(name);
-        public long GetLong(string name) => values.TryGetValue(name, out var v) ? (long) v : throw new Java.Lang.NullPointerException(name);
         public void SetString(string name, string? value) => values[name] = value!;
         public void SetInteger(string name, int value) => values[name] = value;
         public void SetLong(string name, long value) => values[name] = value;
@@ -172,12 +170,10 @@ namespace Android.Media
         Mp4File? movie;
 
         public int TrackCount => movie?.Tracks.Count ?? 0;
-        public int SelectedTrack { get; private set; } = -1;
 
         public void SetDataSource(string path) => movie = Mp4File.Read(path);
         public void SetDataSource(Context context, Net.Uri uri, IDictionary<string, string>? headers) => SetDataSource(Content.ContentResolver.PathOf(uri));
         public MediaFormat GetTrackFormat(int index) => movie!.Tracks[index].Format();
-        public void SelectTrack(int index) => SelectedTrack = index;
         public void Release() => movie = null;
     }
 

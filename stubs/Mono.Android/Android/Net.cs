@@ -1,4 +1,4 @@
-// Stand-in for android.net.Uri: a parsed URI string (scheme, authority, path).
+// Stand-in for android.net.Uri: a parsed URI string (scheme and path).
 using System;
 using Android.Runtime;
 
@@ -20,14 +20,12 @@ namespace Android.Net
             }
             if (rest.StartsWith("//", StringComparison.Ordinal)) {
                 int end = rest.IndexOf('/', 2);
-                Authority = end < 0 ? rest.Substring(2) : rest.Substring(2, end - 2);
                 rest = end < 0 ? "" : rest.Substring(end);
             }
             Path = System.Uri.UnescapeDataString(rest);
         }
 
         public string? Scheme { get; }
-        public string? Authority { get; }
         public string? Path { get; }
 
         public static Uri Parse(string uriString) => new Uri(uriString);

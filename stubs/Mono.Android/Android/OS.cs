@@ -20,7 +20,6 @@ namespace Android.OS
     public static class Environment
     {
         public static readonly string DirectoryMovies = "Movies";
-        public static readonly string DirectoryPictures = "Pictures";
     }
 
     [Register("android/os/Parcelable", "", "Android.OS.IParcelableInvoker")]
@@ -112,12 +111,9 @@ namespace Android.Database
     [Register("android/database/Cursor", "", "Android.Database.ICursorInvoker")]
     public interface ICursor : IJavaObject
     {
-        int Count { get; }
         bool MoveToFirst();
-        bool MoveToNext();
         int GetColumnIndex(string columnName);
         string? GetString(int columnIndex);
-        void Close();
     }
 
     /// <summary>A cursor over rows held in memory, with the given column names.</summary>
@@ -131,11 +127,8 @@ namespace Android.Database
         public MatrixCursor(string[] columnNames) { columns = columnNames; }
 
         public void AddRow(object?[] columnValues) => rows.Add(columnValues);
-        public int Count => rows.Count;
         public bool MoveToFirst() => (position = 0) < rows.Count;
-        public bool MoveToNext() => ++position < rows.Count;
         public int GetColumnIndex(string columnName) => Array.IndexOf(columns, columnName);
         public string? GetString(int columnIndex) => rows[position][columnIndex]?.ToString();
-        public void Close() { }
     }
 }
