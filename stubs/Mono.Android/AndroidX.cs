@@ -149,15 +149,10 @@ namespace AndroidX.Work
     [Register("androidx/work/ListenableWorker", DoNotGenerateAcw = true)]
     public abstract class ListenableWorker : Java.Lang.Object
     {
-        protected ListenableWorker(Context context, WorkerParameters workerParams)
-        {
-            ApplicationContext = context;
-            InputData = workerParams.InputData;
-        }
+        protected ListenableWorker(Context context, WorkerParameters workerParams) { InputData = workerParams.InputData; }
 
         protected ListenableWorker(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public Context? ApplicationContext { get; }
         public Data? InputData { get; }
 
         [Register("androidx/work/ListenableWorker$Result", DoNotGenerateAcw = true)]

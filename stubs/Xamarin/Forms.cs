@@ -25,12 +25,10 @@ namespace Xamarin.Forms.Platform.Android
     public static class Forms
     {
         public static bool IsInitialized { get; private set; }
-        public static Context? Context { get; private set; }
 
         /// <summary>Sets Forms' platform services and registers the exported renderers, once.</summary>
         public static void Init(Context activity, Bundle? bundle)
         {
-            Context = activity;
             if (IsInitialized)
                 return;
             Device.PlatformServices = new PlatformServices();

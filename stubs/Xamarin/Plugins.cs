@@ -36,7 +36,6 @@ namespace Xamarin.Essentials
 
     public class OpenFileRequest
     {
-        public string? Title { get; set; }
         public ReadOnlyFile? File { get; set; }
     }
 
