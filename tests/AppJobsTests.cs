@@ -80,6 +80,11 @@ namespace Tests
             Assert.Equal(new[] { "M12", "M11", "M10" }, searcher.Offers);
             searcher.ScoreCategory(60);
             Assert.Equal(new[] { "Pumps", "Valves" }, searcher.Categories);
+
+            Device.SystemActivities[NyrisSearcher.CAMERA_ACTIVITY] = intent => (Result.Ok, new Intent());
+            searcher.StartNyris(false);
+            Assert.Empty(Device.Activities.OfType<NyrisActivity>());
+            Assert.Single(TestApp.PublishedOf<ScanFinishedMessage>());
         }
 
         [Fact]

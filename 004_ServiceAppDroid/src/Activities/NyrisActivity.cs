@@ -123,8 +123,8 @@ namespace ServiceApp.Droid.Activities
                     var result = GetParcelableSearchResult(data);
                     if(result == null)
                     {
-                        // Finish still runs through the outer call, but no scan message is
-                        // published.
+                        // The activity finishes without publishing a scan message.
+                        Finish();
                         return;
                     }
 
