@@ -24,7 +24,7 @@ namespace Tests
 
         static byte[] Jpeg(Bitmap bitmap) => Utils.CompressAndTransformToBytes(bitmap);
 
-        static byte[] WithOrientation(byte[] jpeg, int orientation)
+        internal static byte[] WithOrientation(byte[] jpeg, int orientation)
         {
             var exif = "Exif\0\0MM\0\x2A\0\0\0\x08\0\x01\x01\x12\0\x03\0\0\0\x01\0"u8.ToArray().Concat(new byte[] { (byte) orientation, 0, 0, 0, 0, 0, 0 }).ToArray();
             var app1 = new byte[] { 0xFF, 0xE1, (byte) ((exif.Length + 2) >> 8), (byte) (exif.Length + 2) }.Concat(exif);

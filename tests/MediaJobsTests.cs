@@ -109,13 +109,13 @@ namespace Tests
         public async Task TakenAndPickedPhotosAreStoredAsJpegs()
         {
             Device.SystemActivities[MediaStore.ActionImageCapture] = intent => {
-                File.WriteAllBytes(((Uri) intent.GetParcelableExtra(MediaStore.ExtraOutput)!).Path!, Jpeg(60, 40));
+                File.WriteAllBytes(((Uri) intent.GetParcelableExtra(MediaStore.ExtraOutput)!).Path!, CameraTests.WithOrientation(Jpeg(60, 40), 6));
                 return (Result.Ok, null);
             };
             var name = System.IO.Path.Combine(folder, "1_photo");
             var taken = await TestApp.Next<MediaSelectedMessage>(() => capture.TakePhoto(name));
             Assert.Equal((MediaType.Image, name + ".jpg"), (taken.MediaType, taken.FilePath));
-            Assert.Equal(60, Stored(taken.FilePath).Width);
+            Assert.Equal((40, 60), (Stored(taken.FilePath).Width, Stored(taken.FilePath).Height));
 
             for (int i = 0; i < 2; i++) {
                 File.WriteAllBytes(System.IO.Path.Combine(folder, $"pick{i}.jpg"), Jpeg(20 + i, 10));

@@ -3,6 +3,7 @@ using Android.Content.PM;
 using AndroidX.Activity;
 using AndroidX.Activity.Result;
 using AndroidX.Activity.Result.Contract;
+using IO.Caltatec.Camera;
 using MvvmCross;
 using MvvmCross.Plugin.Messenger;
 using ServiceApp.Core.Infrastructure.Messages;
@@ -106,7 +107,8 @@ namespace ServiceApp.Droid.Activities
 
             foreach (var (uri, fileName) in uris.Zip(targetFileNames))
             {
-                var source = ImageSource.FromStream(() => ContentResolver.OpenInputStream(uri));
+                // The camera library turns the photo upright from its EXIF orientation, which the re-encoding drops.
+                var source = ImageSource.FromStream(() => new System.IO.MemoryStream(ImageUtils.Companion.CompressAndTransformToBytes(ImageUtils.Companion.RotateImageFromUri(this, uri))));
                 var filePath = await MediaCapture.SavePictureToPersonalFolder(source, fileName);
                 Mvx.IoCProvider.Resolve<IMvxMessenger>().Publish(filePath == null
                     ? new MediaSelectedMessage(this, MediaSelectedError.ErrorDuringProcess)
