@@ -222,6 +222,10 @@ namespace Tests
             analytics.SetMachineCount(3);
             analytics.SetMachineFilterEnabled(true);
             Assert.Equal(("user-1", "3", "True"), (firebase.UserId, firebase.UserProperties["machine_count"], firebase.UserProperties["machine_filter_enabled"]));
+
+            TestApp.Start(appDirectory: TestApp.AppWithSettings(settings => settings.Replace("\"IsAnalyticsEnabled\": true", "\"IsAnalyticsEnabled\": false")));
+            TestApp.Resolve<IAnalyticsService>().LogEvent("app_opened");
+            Assert.False(firebase.CollectionEnabled);
         }
 
         [Fact]

@@ -58,9 +58,7 @@ namespace Tests
         [Fact]
         public void SettingsDecideCrashReportingAndTheCertificateCheck()
         {
-            var app = Directory.CreateTempSubdirectory("app").FullName;
-            File.Copy(Path.Combine(AppContext.BaseDirectory, "AndroidManifest.xml"), Path.Combine(app, "AndroidManifest.xml"));
-            File.WriteAllText(Path.Combine(app, "settings.json"), File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "settings.json"))
+            var app = TestApp.AppWithSettings(settings => settings
                 .Replace("\"IsCrashReportingEnabled\": true", "\"IsCrashReportingEnabled\": false").Replace("\"IgnoreInvalidCertificate\": false", "\"IgnoreInvalidCertificate\": true"));
             try {
                 TestApp.Start(appDirectory: app);

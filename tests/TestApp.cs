@@ -26,6 +26,15 @@ namespace Tests
             });
         }
 
+        /// <summary>An installed app's folder, its settings.json changed by the edit.</summary>
+        public static string AppWithSettings(Func<string, string> edit)
+        {
+            var app = Directory.CreateTempSubdirectory("app").FullName;
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "AndroidManifest.xml"), Path.Combine(app, "AndroidManifest.xml"));
+            File.WriteAllText(Path.Combine(app, "settings.json"), edit(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "settings.json"))));
+            return app;
+        }
+
         public static T Resolve<T>() where T : class => Mvx.IoCProvider.Resolve<T>();
 
         public static List<MvxMessage> Published => ((MvxMessengerHub) Resolve<IMvxMessenger>()).Published;

@@ -135,6 +135,7 @@ namespace ServiceApp.Core.Services
         {
             logger = loggerFactory.CreateLogger(GetType().Name);
             this.appEnvironment = appEnvironment;
+            Configure(appEnvironment.IsAnalyticsEnabled);
         }
 
         public void SetCollectionEnabled(bool enabled) => Configure(enabled && appEnvironment.IsAnalyticsEnabled);
