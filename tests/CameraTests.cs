@@ -53,6 +53,7 @@ namespace Tests
             var upright = Decode(Utils.RotateBitmap(WithOrientation(jpeg, 6)));
             Assert.Equal((20, 40), (upright.Width, upright.Height));
             Assert.True(IsRed(upright.GetPixel(18, 1)));
+            Assert.Equal("Not an image", Assert.Throws<Java.Lang.IllegalArgumentException>(() => Utils.RotateBitmap("notes"u8.ToArray())).Message);
 
             var resized = Utils.Resize(new Android.Content.Context(), bitmap, 10, 10)!;
             Assert.Equal((10, 5), (resized.Width, resized.Height));

@@ -165,10 +165,16 @@ namespace Android.Graphics
     [Register("android/graphics/BitmapFactory", DoNotGenerateAcw = true)]
     public static class BitmapFactory
     {
-        static Bitmap? Decode(SKBitmap? native) => native == null ? null : new Bitmap(native);
-        public static Bitmap? DecodeByteArray(byte[] data, int offset, int length) => Decode(SKBitmap.Decode(new ReadOnlySpan<byte>(data, offset, length)));
-        public static Bitmap? DecodeFile(string pathName) => System.IO.File.Exists(pathName) ? Decode(SKBitmap.Decode(pathName)) : null;
-        public static Bitmap? DecodeStream(System.IO.Stream stream) => Decode(SKBitmap.Decode(stream));
+        /// <summary>Null, as on Android, for data that is no image: then there is no codec for it.</summary>
+        static Bitmap? Decode(SKCodec? codec)
+        {
+            using (codec)
+                return codec != null && SKBitmap.Decode(codec) is { } native ? new Bitmap(native) : null;
+        }
+
+        public static Bitmap? DecodeByteArray(byte[] data, int offset, int length) => Decode(SKCodec.Create(SKData.CreateCopy(new ReadOnlySpan<byte>(data, offset, length))));
+        public static Bitmap? DecodeFile(string pathName) => System.IO.File.Exists(pathName) ? Decode(SKCodec.Create(pathName)) : null;
+        public static Bitmap? DecodeStream(System.IO.Stream stream) => Decode(SKCodec.Create(stream));
     }
 
     /// <summary>A 3x3 transform of points, in Android's layout of its nine values.</summary>
