@@ -76,6 +76,17 @@ namespace Tests
             var output = listener.Events.Last().Split(' ').Last();
             Assert.Equal(folder, Path.GetDirectoryName(output));
             Assert.Equal(new[] { "ftyp", "moov", "mdat" }, TestVideo.TopLevel(output));
+
+            // Already streamable, and audio disabled: the output still goes to the folder, its sound trak gone and the chunk offset moved back.
+            var streamable = TestVideo.Write(Path.Combine(folder, "streamable.mp4"), streamable: true);
+            listener = new Listener(1);
+            VideoCompressor.Start(new Android.Content.Context(), new[] { Android.Net.Uri.FromFile(new Java.IO.File(streamable)) }, true, folder, listener,
+                new Configuration(VideoQuality.Medium, null, false, JInteger.ValueOf(1_000_000), true, false, null, null));
+            await listener.Done.Task.WaitAsync(TimeSpan.FromSeconds(10));
+            output = listener.Events.Last().Split(' ').Last();
+            var data = File.ReadAllBytes(output);
+            Assert.Equal((folder, -1), (Path.GetDirectoryName(output), TestVideo.IndexOf(data, "soun")));
+            Assert.Equal(TestVideo.IndexOf(data, "mdat") + 4, TestVideo.ChunkOffset(output));
         }
 
         [Fact]

@@ -1,7 +1,8 @@
 // Stand-in for Google Play services and Firebase: Play services' availability (from the device
-// seam), Gms tasks with success listeners, Firebase Cloud Messaging (which hands out a token and
-// delivers messages to the app's messaging service) and Firebase Analytics (which records what it
-// is given). These are sign-in and analytics services of a server: plain stand-ins.
+// seam), Gms tasks with success listeners, Firebase Cloud Messaging (which hands out and deletes a
+// token; it delivers no messages: the app's messaging service is called directly, with a
+// RemoteMessage made from a Bundle) and Firebase Analytics (which records what it is given). These
+// are sign-in and analytics services of a server: plain stand-ins.
 using System;
 using System.Collections.Generic;
 using System.Linq;

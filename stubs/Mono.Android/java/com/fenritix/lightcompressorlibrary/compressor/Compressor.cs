@@ -1,7 +1,8 @@
 // Stand-in for com.fenritix.lightcompressorlibrary.compressor.Compressor of the video-compressor
 // library (Java side): checks the source, works out the output's size, bitrate and format from the
 // configuration, and runs the encoder with progress and cancellation. MediaCodec's decoder and
-// encoder are the device's: here the encoder is a plain stand-in that copies the source unchanged.
+// encoder are the device's: here the encoder is a plain stand-in that copies the source unchanged,
+// and the muxer leaves the sound tracks out when audio is disabled.
 using System;
 using System.IO;
 using Android.Content;
@@ -60,9 +61,15 @@ namespace com.fenritix.lightcompressorlibrary.compressor
                 File.Delete(destination);
                 return new Result(index, false, "The compression has been cancelled", 0, null);
             }
+            if (configuration.getDisableAudio())
+                StreamableVideo.LeaveOutAudio(destination);
             string path = destination;
-            if (streamableFile != null && StreamableVideo.INSTANCE.start(new Java.IO.File(destination), new Java.IO.File(streamableFile))) {
-                File.Delete(destination);
+            if (streamableFile != null) {
+                // A file that is streamable already is not rewritten, but it too belongs in the saveAt folder.
+                if (StreamableVideo.INSTANCE.start(new Java.IO.File(destination), new Java.IO.File(streamableFile)))
+                    File.Delete(destination);
+                else
+                    File.Move(destination, streamableFile, true);
                 path = streamableFile;
             }
             return new Result(index, true, null, new FileInfo(path).Length, path);

@@ -1,6 +1,7 @@
 // Stand-in for com.fenritix.lightcompressorlibrary.utils.StreamableVideo of the video-compressor
 // library (Java side): rewrites an MP4 file so that its moov atom stands before mdat, shifting
-// every stco/co64 chunk offset by the moov's size, so that players can start before the end.
+// every stco/co64 chunk offset by the moov's size, so that players can start before the end. The
+// compressor's muxer uses the same box walking to leave a movie's sound tracks out.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,30 +21,11 @@ namespace com.fenritix.lightcompressorlibrary.utils
         {
             if (@in == null || @out == null || !@in.IsFile)
                 return false;
-            var atoms = new List<(int Type, long Start, long Size)>();
             using (var input = File.OpenRead(@in.Path)) {
-                var header = new byte[16];
-                while (input.Position < input.Length) {
-                    long start = input.Position;
-                    if (input.Read(header, 0, 8) < 8)
-                        return false;
-                    long size = uInt32ToLong(ReadInt(header, 0));
-                    int type = ReadInt(header, 4);
-                    if (size == 1) {
-                        if (input.Read(header, 8, 8) < 8)
-                            return false;
-                        size = uInt64ToLong(((long) ReadInt(header, 8) << 32) | uInt32ToLong(ReadInt(header, 12)));
-                    } else if (size == 0) {
-                        size = input.Length - start;
-                    }
-                    if (size < 8 || start + size > input.Length || !IsTopLevel(type))
-                        return false;
-                    atoms.Add((type, start, size));
-                    input.Position = start + size;
-                }
-                int moovIndex = atoms.FindIndex(a => a.Type == AtomsKt.getMOOV_ATOM());
-                int mdatIndex = atoms.FindIndex(a => a.Type == AtomsKt.getMDAT_ATOM());
-                if (atoms.Count == 0 || atoms[0].Type != AtomsKt.getFTYP_ATOM() || moovIndex < 0 || mdatIndex < 0 || moovIndex < mdatIndex)
+                var atoms = TopLevelAtoms(input);
+                int moovIndex = atoms?.FindIndex(a => a.Type == AtomsKt.getMOOV_ATOM()) ?? -1;
+                int mdatIndex = atoms?.FindIndex(a => a.Type == AtomsKt.getMDAT_ATOM()) ?? -1;
+                if (atoms == null || atoms.Count == 0 || atoms[0].Type != AtomsKt.getFTYP_ATOM() || moovIndex < 0 || mdatIndex < 0 || moovIndex < mdatIndex)
                     return false;
                 var moov = new byte[atoms[moovIndex].Size];
                 input.Position = atoms[moovIndex].Start;
@@ -58,6 +40,83 @@ namespace com.fenritix.lightcompressorlibrary.utils
                         Copy(input, output, atoms[i].Start, atoms[i].Size);
             }
             return true;
+        }
+
+        /// <summary>The top-level atoms of the file; null where it is no MP4.</summary>
+        static List<(int Type, long Start, long Size)>? TopLevelAtoms(Stream input)
+        {
+            var atoms = new List<(int Type, long Start, long Size)>();
+            var header = new byte[16];
+            while (input.Position < input.Length) {
+                long start = input.Position;
+                if (input.Read(header, 0, 8) < 8)
+                    return null;
+                long size = uInt32ToLong(ReadInt(header, 0));
+                int type = ReadInt(header, 4);
+                if (size == 1) {
+                    if (input.Read(header, 8, 8) < 8)
+                        return null;
+                    size = uInt64ToLong(((long) ReadInt(header, 8) << 32) | uInt32ToLong(ReadInt(header, 12)));
+                } else if (size == 0) {
+                    size = input.Length - start;
+                }
+                if (size < 8 || start + size > input.Length || !IsTopLevel(type))
+                    return null;
+                atoms.Add((type, start, size));
+                input.Position = start + size;
+            }
+            return atoms;
+        }
+
+        /// <summary>
+        /// The muxer's part when audio is disabled: the file keeps no sound track. Each trak whose
+        /// handler is "soun" leaves the moov; where the moov stands ahead of the mdat, the chunk
+        /// offsets move back by the bytes it lost.
+        /// </summary>
+        internal static void LeaveOutAudio(string path)
+        {
+            string rewritten = path + ".muxed";
+            using (var input = File.OpenRead(path)) {
+                var atoms = TopLevelAtoms(input);
+                int moovIndex = atoms?.FindIndex(a => a.Type == AtomsKt.getMOOV_ATOM()) ?? -1;
+                if (atoms == null || moovIndex < 0)
+                    return;
+                var moov = new byte[atoms[moovIndex].Size];
+                input.Position = atoms[moovIndex].Start;
+                input.ReadExactly(moov);
+                var kept = new MemoryStream();
+                kept.Write(moov, 0, 8);
+                for (int at = 8, end; at + 8 <= moov.Length; at = end) {
+                    end = Math.Min(moov.Length, at + Math.Max(8, ReadInt(moov, at)));
+                    if (System.Text.Encoding.ASCII.GetString(moov, at + 4, 4) != "trak" || Handler(moov, at + 8, end) != "soun")
+                        kept.Write(moov, at, end - at);
+                }
+                var muxed = kept.ToArray();
+                WriteInt(muxed, 0, muxed.Length);
+                if (moovIndex < atoms.FindIndex(a => a.Type == AtomsKt.getMDAT_ATOM()))
+                    ShiftChunkOffsets(muxed, 8, muxed.Length, muxed.Length - moov.Length);
+                using var output = File.Create(rewritten);
+                for (int i = 0; i < atoms.Count; i++)
+                    if (i == moovIndex)
+                        output.Write(muxed);
+                    else
+                        Copy(input, output, atoms[i].Start, atoms[i].Size);
+            }
+            File.Move(rewritten, path, true);
+        }
+
+        /// <summary>The handler type of the hdlr box in the mdia among the atoms between start and end.</summary>
+        static string? Handler(byte[] moov, int start, int end)
+        {
+            for (int next; start + 8 <= end; start = next) {
+                next = Math.Min(end, start + Math.Max(8, ReadInt(moov, start)));
+                string type = System.Text.Encoding.ASCII.GetString(moov, start + 4, 4);
+                if (type == "mdia")
+                    return Handler(moov, start + 8, next);
+                if (type == "hdlr" && start + 20 <= next)
+                    return System.Text.Encoding.ASCII.GetString(moov, start + 16, 4);
+            }
+            return null;
         }
 
         static bool IsTopLevel(int type) => Array.IndexOf(new[] {
