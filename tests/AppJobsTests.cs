@@ -164,6 +164,10 @@ namespace Tests
                 await Task.Delay(20);
             Assert.NotEqual(registered.Token, await push.GetCurrentToken());
 
+            Device.NetworkAvailable = false;
+            await Assert.ThrowsAsync<Java.IO.IOException>(() => push.UnregisterForPushNotifications().WaitAsync(TimeSpan.FromSeconds(5)));
+            Assert.Equal(2, TestApp.PublishedOf<DeviceTokenReceivedMessage>().Count);
+
             Device.PlayServicesAvailable = false;
             Assert.Equal("", await push.GetCurrentToken());
             await push.RegisterForPushNotifications();
@@ -195,6 +199,9 @@ namespace Tests
 
             posted[0].ContentIntent!.Send();
             Assert.Equal("55", TestApp.PublishedOf<OpenCallMessage>().Single().ServiceCallId);
+            service.OnMessageReceived(Push(("Message", "Parts arrived"), ("ServiceCallId", "56")));
+            Device.Notifications.GetActiveNotifications().Last().Notification.ContentIntent!.Send();
+            Assert.Equal(new[] { "55", "56" }, TestApp.PublishedOf<OpenCallMessage>().Select(m => m.ServiceCallId));
 
             service.OnNewToken("new-token");
             Assert.Equal(("new-token", PushMessageServiceType.Firebase), TestApp.PublishedOf<DeviceTokenReceivedMessage>().Select(m => (m.Token, m.ServiceType)).Single());

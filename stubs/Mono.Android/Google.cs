@@ -1,8 +1,9 @@
 // Stand-in for Google Play services and Firebase: Play services' availability (from the device
-// seam), Gms tasks with success listeners, Firebase Cloud Messaging (which hands out and deletes a
-// token; it delivers no messages: the app's messaging service is called directly, with a
-// RemoteMessage made from a Bundle) and Firebase Analytics (which records what it is given). These
-// are sign-in and analytics services of a server: plain stand-ins.
+// seam), Gms tasks with success and failure listeners, Firebase Cloud Messaging (which hands out a
+// token when the device has a network, and deletes it; it delivers no messages: the app's
+// messaging service is called directly, with a RemoteMessage made from a Bundle) and Firebase
+// Analytics (which records what it is given). These are sign-in and analytics services of a
+// server: plain stand-ins.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -36,7 +37,13 @@ namespace Android.Gms.Tasks
         void OnSuccess(Java.Lang.Object? result);
     }
 
-    /// <summary>A Play services task: its success listeners run once its work has completed.</summary>
+    [Register("com/google/android/gms/tasks/OnFailureListener", "", "Android.Gms.Tasks.IOnFailureListenerInvoker")]
+    public interface IOnFailureListener : IJavaObject
+    {
+        void OnFailure(Java.Lang.Exception e);
+    }
+
+    /// <summary>A Play services task: its success listeners run once its work has completed, its failure listeners once it has thrown.</summary>
     [Register("com/google/android/gms/tasks/Task", DoNotGenerateAcw = true)]
     public class Task : Java.Lang.Object
     {
@@ -47,6 +54,12 @@ namespace Android.Gms.Tasks
         public Task AddOnSuccessListener(IOnSuccessListener listener)
         {
             work.ContinueWith(t => listener.OnSuccess(t.Result), System.Threading.Tasks.TaskContinuationOptions.OnlyOnRanToCompletion);
+            return this;
+        }
+
+        public Task AddOnFailureListener(IOnFailureListener listener)
+        {
+            work.ContinueWith(t => listener.OnFailure((Java.Lang.Exception) t.Exception!.InnerException!), System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted);
             return this;
         }
     }
@@ -61,8 +74,10 @@ namespace Firebase.Messaging
 
         public static FirebaseMessaging Instance { get; } = new FirebaseMessaging();
 
-        /// <summary>The device's registration token; a new one after DeleteToken.</summary>
+        /// <summary>The device's registration token; a new one after DeleteToken. Without a network the task fails.</summary>
         public Android.Gms.Tasks.Task GetToken() => new Android.Gms.Tasks.Task(() => {
+            if (!Android.StandIn.Device.NetworkAvailable)
+                throw new Java.IO.IOException("SERVICE_NOT_AVAILABLE");
             lock (Instance)
                 return new Java.Lang.String(token ??= Guid.NewGuid().ToString("N"));
         });

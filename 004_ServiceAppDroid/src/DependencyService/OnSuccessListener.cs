@@ -4,7 +4,7 @@ using Java.Lang;
 
 namespace ServiceApp.Droid.DependencyService
 {
-    public class OnSuccessListener : Object, IOnSuccessListener
+    public class OnSuccessListener : Object, IOnSuccessListener, IOnFailureListener
     {
         private readonly TaskCompletionSource<string> tcs = new TaskCompletionSource<string>();
         public Task<string> Awaitable => tcs.Task;
@@ -13,6 +13,11 @@ namespace ServiceApp.Droid.DependencyService
         {
             var s = result.ToString();
             tcs.SetResult(s);
+        }
+
+        public void OnFailure(Exception e)
+        {
+            tcs.SetException(e);
         }
     }
 }

@@ -62,7 +62,7 @@ namespace ServiceApp.Droid.DependencyService
                 FirebaseMessaging.Instance?.DeleteToken();
             });
 
-            // Failures of the delete are only logged, so unregistering never throws to the caller.
+            // Failures of the delete are only logged, so a failed delete never throws to the caller.
             await deleteTokenTask.ContinueWith(t =>
             {
                 if (t.IsFaulted)
@@ -100,11 +100,11 @@ namespace ServiceApp.Droid.DependencyService
                 return string.Empty;
             }
 
-            // Only a success listener is attached, so a failed GetToken task leaves this await
-            // pending.
+            // A failed GetToken task fails this await with its exception.
             using(var listener = new OnSuccessListener())
             {
                 task.AddOnSuccessListener(listener);
+                task.AddOnFailureListener(listener);
                 var result = await listener.Awaitable;
                 return result;
             };

@@ -35,7 +35,10 @@ namespace ServiceApp.Droid.Helper
             var pendingIntentFlags = Build.VERSION.SdkInt >= BuildVersionCodes.S
                 ? PendingIntentFlags.Immutable
                 : PendingIntentFlags.OneShot;
-            var pendingIntent = PendingIntent.GetActivity(Application.Context, ReceiverRequestCode, intent, pendingIntentFlags);
+            // Intents that differ only in their extras share a pending intent per request code, so
+            // each service call gets its own code and its notification opens that call.
+            var requestCode = ReceiverRequestCode + (serviceCallId?.GetHashCode() ?? 0);
+            var pendingIntent = PendingIntent.GetActivity(Application.Context, requestCode, intent, pendingIntentFlags);
             var notification = GetNotificationBuilder()
                 .SetContentIntent(pendingIntent)
                 .SetSmallIcon(Resource.Mipmap.ic_launcher)

@@ -101,16 +101,32 @@ namespace Android.App
     [Register("android/app/PendingIntent", DoNotGenerateAcw = true)]
     public sealed class PendingIntent : Java.Lang.Object
     {
+        static readonly List<PendingIntent> Active = new List<PendingIntent>();
         readonly Context context;
         readonly Intent intent;
+        readonly int requestCode;
 
-        PendingIntent(Context context, Intent intent)
+        static PendingIntent() => Android.StandIn.Device.Resetting += () => { lock (Active) Active.Clear(); };
+
+        PendingIntent(Context context, Intent intent, int requestCode)
         {
             this.context = context;
             this.intent = intent;
+            this.requestCode = requestCode;
         }
 
-        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(context, intent);
+        /// <summary>As on Android, the PendingIntent already made for the request code and an equal intent (extras aside) is handed out again, with its own extras.</summary>
+        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags)
+        {
+            lock (Active) {
+                var existing = Active.FirstOrDefault(p => p.requestCode == requestCode && p.intent.Component == intent.Component && p.intent.Action == intent.Action
+                    && p.intent.Type == intent.Type && p.intent.Data?.ToString() == intent.Data?.ToString() && p.intent.Categories.SequenceEqual(intent.Categories));
+                if (existing != null)
+                    return existing;
+                Active.Add(new PendingIntent(context, intent, requestCode));
+                return Active[^1];
+            }
+        }
 
         /// <summary>What a tap on a notification does: starts the intent's activity.</summary>
         public void Send() => context.StartActivity(intent);

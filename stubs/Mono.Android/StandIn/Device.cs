@@ -1,7 +1,8 @@
 // The device behind the Android stand-in: the installed app (its package and data folder), what the
 // system apps return (camera, pickers, visual-search camera) by Intent action, which permissions are
-// denied, what the content providers serve, the codecs, notifications and toasts; and the activity
-// manager, which creates the app's activities and drives their lifecycle on one main-thread queue.
+// denied, whether there is a network, what the content providers serve, the codecs, notifications
+// and toasts; and the activity manager, which creates the app's activities and drives their
+// lifecycle on one main-thread queue.
 // Examples, tests and checks set it with the input they made.
 using System;
 using System.Collections.Generic;
@@ -32,6 +33,9 @@ namespace Android.StandIn
         public static Android.OS.BuildVersionCodes SdkInt { get; set; } = Android.OS.BuildVersionCodes.Tiramisu;
         public static bool HasCamera { get; set; } = true;
         public static bool PlayServicesAvailable { get; set; } = true;
+
+        /// <summary>Whether the device reaches Google's servers; without, Firebase's token cannot be fetched.</summary>
+        public static bool NetworkAvailable { get; set; } = true;
 
         /// <summary>What the system activity for an Intent action returns; an action without an entry is cancelled.</summary>
         public static Dictionary<string, Func<Intent, (Result Result, Intent? Data)>> SystemActivities { get; } = new Dictionary<string, Func<Intent, (Result, Intent?)>>();
@@ -148,7 +152,7 @@ namespace Android.StandIn
             Toasts.Clear();
             EncoderFormats.Clear();
             Notifications = new NotificationManager();
-            HasCamera = PlayServicesAvailable = true;
+            HasCamera = PlayServicesAvailable = NetworkAvailable = true;
             SdkInt = Android.OS.BuildVersionCodes.Tiramisu;
         }
     }
