@@ -63,7 +63,13 @@ namespace ServiceApp.Droid.Activities
             if (Intent != null && Intent.HasExtra("ServiceCallId"))
             {
                 // This only covers a cold start. With SingleTask launch mode, later notifications
-                // reach the running instance through OnNewIntent.
+                // reach the running instance through OnNewIntent. Flags are handled as there.
+                if (!string.IsNullOrEmpty(Intent.GetStringExtra("Flags")))
+                {
+                    HandleIntent(Intent);
+                    return;
+                }
+
                 startupHint = new OpenedPushHint(Intent.GetStringExtra("ServiceCallId"));
             }
         }

@@ -128,7 +128,7 @@ namespace ServiceApp.Droid.Activities
 
         private static System.Drawing.Size GetVideoSize(Android.Media.MediaMetadataRetriever retriever)
         {
-            // A missing metadata value converts to 0, which later divides the scale ratio by zero.
+            // A missing metadata value converts to 0; the compressor then sizes the output itself.
             var videoHeight = Convert.ToInt32(retriever.ExtractMetadata(Android.Media.MetadataKey.VideoHeight));
             var videoWidth = Convert.ToInt32(retriever.ExtractMetadata(Android.Media.MetadataKey.VideoWidth));
 
@@ -153,7 +153,16 @@ namespace ServiceApp.Droid.Activities
 
                 using (var dataRetriever = new Android.Media.MediaMetadataRetriever())
                 {
-                    dataRetriever.SetDataSource(fileDescriptor.FileDescriptor);
+                    try
+                    {
+                        dataRetriever.SetDataSource(fileDescriptor.FileDescriptor);
+                    }
+                    finally
+                    {
+                        // The retriever no longer needs the descriptor once its data source is set.
+                        fileDescriptor.Close();
+                    }
+
                     var targetFilePath = targetFileName + ".mp4";
 
                     var sourceSize = GetVideoSize(dataRetriever);
@@ -195,8 +204,8 @@ namespace ServiceApp.Droid.Activities
                     Java.Lang.Integer.ValueOf(bitRate),
                     false,
                     false,
-                    Java.Lang.Double.ValueOf(height),
-                    Java.Lang.Double.ValueOf(width)
+                    double.IsFinite(ratio) ? Java.Lang.Double.ValueOf(height) : null,
+                    double.IsFinite(ratio) ? Java.Lang.Double.ValueOf(width) : null
             );
 
             VideoCompressor.Start(

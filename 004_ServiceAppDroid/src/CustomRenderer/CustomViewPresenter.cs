@@ -26,7 +26,10 @@ namespace ServiceApp.Droid.CustomRenderer
         {
             // Trimming runs after the new page is shown so the page being navigated to is already
             // on the stack.
-            await base.Show(request);
+            if (!await base.Show(request))
+            {
+                return false;
+            }
 
             // Clear navigation stack if requested
             if (request.ShouldClearNavigationStack())

@@ -55,6 +55,9 @@ namespace Android.OS
     {
         internal ParcelFileDescriptor(Java.IO.FileDescriptor fileDescriptor) { FileDescriptor = fileDescriptor; }
         public Java.IO.FileDescriptor FileDescriptor { get; }
+
+        /// <summary>The descriptor only names its file here, so there is no handle to release.</summary>
+        public void Close() { }
     }
 
     [Register("android/os/CancellationSignal", DoNotGenerateAcw = true)]
