@@ -36,7 +36,7 @@ namespace ServiceApp.Droid.Activities
             {
                 // From API 33 on, the legacy storage permissions are no longer granted, so only
                 // the camera is requested.
-                if ((int)Build.VERSION.SdkInt >= 33)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.Tiramisu)
                 {
                     return new[] { Android.Manifest.Permission.Camera };
                 }
@@ -101,7 +101,7 @@ namespace ServiceApp.Droid.Activities
         {
             // API 33 added the typed GetParcelableExtra overload; older versions only have the
             // untyped one.
-            if ((int)Build.VERSION.SdkInt >= 33)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Tiramisu)
             {
                 return data.GetParcelableExtra(NyrisSearcher.SEARCH_RESULT_KEY, Java.Lang.Class.FromType(typeof(OfferResponse))) as OfferResponse;
             }
@@ -184,7 +184,7 @@ namespace ServiceApp.Droid.Activities
         private bool HasRequiredPermissions()
         {
             // only check for android 6 (api 23) or newer
-            if (((int)Build.VERSION.SdkInt) < 23)
+            if (Build.VERSION.SdkInt < BuildVersionCodes.M)
             {
                 return true;
             }

@@ -41,7 +41,7 @@ namespace ServiceApp.Droid.Activities
         {
             get
             {
-                if ((int)Android.OS.Build.VERSION.SdkInt >= 33)
+                if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Tiramisu)
                 {
                     return new[] { Android.Manifest.Permission.Camera };
                 }
@@ -144,8 +144,7 @@ namespace ServiceApp.Droid.Activities
         {
             try
             {
-                var contentResolver = ContentResolver;
-                var fileDescriptor = contentResolver?.OpenFileDescriptor(fileUri, "r");
+                var fileDescriptor = ContentResolver?.OpenFileDescriptor(fileUri, "r");
                 if(fileDescriptor == null)
                 {
                     throw new Exception("Failed to open file descriptor of video attachment.");
@@ -236,7 +235,7 @@ namespace ServiceApp.Droid.Activities
         private bool HasRequiredPermissions()
         {
             // only check for android 6 (api 23) or newer
-            if (((int)Android.OS.Build.VERSION.SdkInt) < 23)
+            if (Android.OS.Build.VERSION.SdkInt < Android.OS.BuildVersionCodes.M)
             {
                 return true;
             }

@@ -33,12 +33,12 @@ namespace ServiceApp.Droid.DependencyService
     {
         public void TakePhoto(string fileName)
         {
-            StartImageActivityIntent(default(int), fileName);
+            StartImageActivityIntent(0, fileName);
         }
 
         public void TakeVideo(string fileName)
         {
-            StartVideoActivityIntent(default(int), fileName);
+            StartVideoActivityIntent(0, fileName);
         }
 
         public bool HasCamera()

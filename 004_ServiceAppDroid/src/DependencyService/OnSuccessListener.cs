@@ -11,8 +11,7 @@ namespace ServiceApp.Droid.DependencyService
 
         public void OnSuccess(Object result)
         {
-            var s = result.ToString();
-            tcs.SetResult(s);
+            tcs.SetResult(result.ToString());
         }
 
         public void OnFailure(Exception e)

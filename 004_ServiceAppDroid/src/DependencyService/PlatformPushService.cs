@@ -105,9 +105,8 @@ namespace ServiceApp.Droid.DependencyService
             {
                 task.AddOnSuccessListener(listener);
                 task.AddOnFailureListener(listener);
-                var result = await listener.Awaitable;
-                return result;
-            };
+                return await listener.Awaitable;
+            }
         }
     }
 }

@@ -22,8 +22,8 @@ namespace Java.Interop {
 		/// </summary>
 		static Type Lookup (string[] mappings, string javaType)
 		{
-			string a = TypeManager.LookupTypeMapping (mappings, javaType);
-			return a == null ? null : Type.GetType (a);
+			string managedTypeName = TypeManager.LookupTypeMapping (mappings, javaType);
+			return managedTypeName == null ? null : Type.GetType (managedTypeName);
 		}
 	}
 }
