@@ -1,4 +1,4 @@
-// The crop-view binding (001_IO): crop geometry, paints and a pin view, on values set here.
+// The crop-view binding (IO.Caltatec.Croppingview): crop geometry, paints and a pin view, on values set here.
 using System;
 using Android.Graphics;
 using IO.Caltatec.Croppingview;
