@@ -199,11 +199,11 @@ namespace Com.Fenritix.Lightcompressorlibrary.Data {
 			const string __id = "fourCcToInt.([B)I";
 			// Copies the managed bytes into a new Java array, so the Java method works on a copy
 			// and not on the caller's buffer.
-			IntPtr __a0 = JNIEnv.NewArray (byteArray);
+			IntPtr native_byteArray = JNIEnv.NewArray (byteArray);
 			try {
 
 				var __args = stackalloc JniArgumentValue [1];
-				__args [0] = new JniArgumentValue (__a0);
+				__args [0] = new JniArgumentValue (native_byteArray);
 				var __rm = _members.StaticMethods.InvokeInt32Method (__id, __args);
 				return __rm;
 			} finally {
@@ -211,10 +211,10 @@ namespace Com.Fenritix.Lightcompressorlibrary.Data {
 					// Copies the Java array back into the managed array, so any change the Java
 					// side made is visible to the caller; for a null input there is no array to
 					// copy or delete.
-					JNIEnv.CopyArray (__a0, byteArray);
+					JNIEnv.CopyArray (native_byteArray, byteArray);
 					// Frees the local reference straight away so that repeated calls do not fill
 					// the JNI local reference table.
-					JNIEnv.DeleteLocalRef (__a0);
+					JNIEnv.DeleteLocalRef (native_byteArray);
 				}
 				// Keeps the managed array reachable until the copy back and the cleanup have
 				// finished.
