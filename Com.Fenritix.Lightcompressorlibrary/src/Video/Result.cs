@@ -62,33 +62,33 @@ namespace Com.Fenritix.Lightcompressorlibrary.Video
 
             // These local references are freed in the finally block below, whether or not
             // construction throws.
-            var jniFailureMessage = JNIEnv.NewString (failureMessage);
-            var jnipath = JNIEnv.NewString (path);
+            var native_failureMessage = JNIEnv.NewString (failureMessage);
+            var native_path = JNIEnv.NewString (path);
             const string __id = "(IZLjava/lang/String;JLjava/lang/String;)V";
             try
             {
                 // Slot order must follow the signature (IZLjava/lang/String;JLjava/lang/String;)V:
                 // int, boolean, String, long, String. If slots 2 and 4 were swapped, a long would
                 // be read where a String reference is expected.
-                var values = stackalloc JniArgumentValue [5];
-                values [0] = new JniArgumentValue (index);
-                values [1] = new JniArgumentValue (success);
-                values [2] = new JniArgumentValue (jniFailureMessage);
-                values [3] = new JniArgumentValue (size);
-                values [4] = new JniArgumentValue (jnipath);
-                var __result = _members.InstanceMethods.StartCreateInstance (__id, GetType (), values);
+                var __args = stackalloc JniArgumentValue [5];
+                __args [0] = new JniArgumentValue (index);
+                __args [1] = new JniArgumentValue (success);
+                __args [2] = new JniArgumentValue (native_failureMessage);
+                __args [3] = new JniArgumentValue (size);
+                __args [4] = new JniArgumentValue (native_path);
+                var __r = _members.InstanceMethods.StartCreateInstance (__id, GetType (), __args);
                 // The handle must be set before FinishCreateInstance, which works on this peer.
                 // TransferLocalRef hands the local reference to the peer, so it is not deleted
                 // here.
-                SetHandle (__result.Handle, JniHandleOwnership.TransferLocalRef);
-                _members.InstanceMethods.FinishCreateInstance (__id, this, values);
+                SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
+                _members.InstanceMethods.FinishCreateInstance (__id, this, __args);
             }
             finally
             {
                 // The Java object holds its own references to the strings, so the local ones can
                 // be released once the call returns.
-                JNIEnv.DeleteLocalRef (jniFailureMessage);
-                JNIEnv.DeleteLocalRef (jnipath);
+                JNIEnv.DeleteLocalRef (native_failureMessage);
+                JNIEnv.DeleteLocalRef (native_path);
             }
         }
 
@@ -194,17 +194,17 @@ namespace Com.Fenritix.Lightcompressorlibrary.Video
         {
             // Copy takes every field as an argument because none has a default here. To keep a
             // field's current value, pass the matching property.
-            var jniFailureMessage = JNIEnv.NewString (failureMessage);
-            var jnipath = JNIEnv.NewString (path);
+            var native_failureMessage = JNIEnv.NewString (failureMessage);
+            var native_path = JNIEnv.NewString (path);
             const string __id = "copy.(IZLjava/lang/String;JLjava/lang/String;)Lcom/fenritix/lightcompressorlibrary/video/Result;";
             try
             {
                 var __args = stackalloc JniArgumentValue [5];
                 __args [0] = new JniArgumentValue (index);
                 __args [1] = new JniArgumentValue (success);
-                __args [2] = new JniArgumentValue (jniFailureMessage);
+                __args [2] = new JniArgumentValue (native_failureMessage);
                 __args [3] = new JniArgumentValue (size);
-                __args [4] = new JniArgumentValue (jnipath);
+                __args [4] = new JniArgumentValue (native_path);
                 var __rm = _members.InstanceMethods.InvokeNonvirtualObjectMethod (__id, this, __args);
                 // GetObject takes over the returned local reference and gives back a managed peer
                 // for the Result that Java returned.
@@ -212,8 +212,8 @@ namespace Com.Fenritix.Lightcompressorlibrary.Video
             }
             finally
             {
-                JNIEnv.DeleteLocalRef (jniFailureMessage);
-                JNIEnv.DeleteLocalRef (jnipath);
+                JNIEnv.DeleteLocalRef (native_failureMessage);
+                JNIEnv.DeleteLocalRef (native_path);
             }
         }
     }
